@@ -55,8 +55,8 @@ namespace Rufini
             List<Control> controls = new List<Control>();
             Label lbl = new Label();
             lbl.Text = string.Format("{0}:", param.Description);
-            lbl.AutoSize = true;
             lbl.Padding = new Padding(0, 5, 0, 0);
+            lbl.AutoSize = true;
             controls.Add(lbl);
             Control c = null;
             if (param.Type == typeof(RufiniString))
@@ -65,8 +65,8 @@ namespace Rufini
                 RufiniString str = GetParamValue<RufiniString>(param.Name);
                 // A string with null Names counts as not yet chosen and shows a placeholder.
                 link.Text = (str.Names != null) ? str.QualifiedName : "Select string";
-                link.AutoSize = true;
                 link.Padding = new Padding(0, 5, 0, 0);
+                link.AutoSize = true;
                 link.Click += (sender, e) =>
                 {
                     // Only the link text keeps the new choice; UpdateInstance looks the string up

@@ -153,6 +153,10 @@ namespace Rufini
                     MadeChanges();
                 }
             }
+            else
+            {
+                tsmDeleteAction_Click(sender, e);
+            }
         }
 
         private void bAddAction_Click(object sender, EventArgs e)
@@ -262,9 +266,9 @@ namespace Rufini
             // Inserts after the selected action; with two selected (index 2) the new one lands at
             // 3, and with none selected (-1) it goes to the top.
             script.InsertAction(lbActions.SelectedIndex + 1, action);
-            lbActions.SelectedItem = action;
             MadeChanges();
             RefreshActions();
+            lbActions.SelectedItem = action;
         }
 
         private void tsmAddAction_Click(object sender, EventArgs e)
