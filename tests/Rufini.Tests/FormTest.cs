@@ -1,9 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Rufini.Actions;
+using Rufini.ScriptData;
+using Rufini.Utility;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -42,6 +46,37 @@ namespace Rufini.Tests
             form.Show();
             Application.DoEvents();
             return form;
+        }
+
+        protected static BindingList<Script> Scripts(MainForm form)
+        {
+            return Get<BindingList<Script>>(form, "scripts");
+        }
+
+        protected static RufiniAction Definition(string name)
+        {
+            return ActionFactory.GetDefaultActions().Find(x => x.Name == name);
+        }
+
+        /// <summary>
+        /// A script selected in a new window, holding the named actions in order.
+        /// </summary>
+        protected static MainForm OpenWith(params string[] actions)
+        {
+            MainForm form = Open();
+            Call(form, "tsmNew_Click", form, EventArgs.Empty);
+            foreach (string name in actions)
+            {
+                Call(form, "AddAction", Scripts(form)[0], Definition(name));
+            }
+            return form;
+        }
+
+        protected static ListBox Actions(MainForm form)
+        {
+            ListBox lbActions = Get<ListBox>(form, "lbActions");
+            lbActions.Focus();
+            return lbActions;
         }
 
         protected static object Call(object target, string method, params object[] args)

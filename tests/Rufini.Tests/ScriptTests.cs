@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -20,37 +19,6 @@ namespace Rufini.Tests
     /// </summary>
     public class ScriptTests : FormTest
     {
-        private static BindingList<Script> Scripts(MainForm form)
-        {
-            return Get<BindingList<Script>>(form, "scripts");
-        }
-
-        private static RufiniAction Definition(string name)
-        {
-            return ActionFactory.GetDefaultActions().Find(x => x.Name == name);
-        }
-
-        /// <summary>
-        /// A script selected in a new window, holding the named actions in order.
-        /// </summary>
-        private static MainForm OpenWith(params string[] actions)
-        {
-            MainForm form = Open();
-            Call(form, "tsmNew_Click", form, EventArgs.Empty);
-            foreach (string name in actions)
-            {
-                Call(form, "AddAction", Scripts(form)[0], Definition(name));
-            }
-            return form;
-        }
-
-        private static ListBox Actions(MainForm form)
-        {
-            ListBox lbActions = Get<ListBox>(form, "lbActions");
-            lbActions.Focus();
-            return lbActions;
-        }
-
         [Fact]
         public void Start_WithoutScriptFile_ShowsVersionTitleAndNoScripts()
         {
@@ -160,18 +128,27 @@ namespace Rufini.Tests
             ListBox lbActions = Actions(form);
             Func<Control, string, Control> input = (dialog, name) => All(dialog).Single(x => (x.Tag as string) == name);
 
-            Answer(() => Call(form, "tsmEdit_Click", form, EventArgs.Empty), dialog =>
+            // The swatch's colour dialog is modal too, so the edit dialog is filled in once the
+            // step has returned.
+            Answer(() => Call(form, "tsmEdit_Click", form, EventArgs.Empty), dialog => dialog.BeginInvoke((Action)(() =>
             {
+                Call(input(dialog, "color"), "OnClick", EventArgs.Empty);
                 input(dialog, "speaker").Text = "Ann";
                 ((ComboBox)input(dialog, "position")).SelectedIndex = 2;
                 ListBuilder members = (ListBuilder)input(dialog, "members");
                 All(members).OfType<ComboBox>().Single().SelectedIndex = 1;
                 Click(members, "Add");
-                ((PictureBox)input(dialog, "color")).BackColor = Color.FromArgb(128, 10, 20, 30);
                 ((NumericUpDown)input(dialog, "duration")).Value = 2.5m;
                 ((NumericUpDown)input(dialog, "flag")).Value = 7;
                 ((CheckBox)input(dialog, "value")).Checked = true;
                 Click(dialog, "OK");
+            })), colorDialog =>
+            {
+                Get<NumericUpDown>(colorDialog, "nudAlpha").Value = 128;
+                Get<NumericUpDown>(colorDialog, "nudRed").Value = 10;
+                Get<NumericUpDown>(colorDialog, "nudGreen").Value = 20;
+                Get<NumericUpDown>(colorDialog, "nudBlue").Value = 30;
+                Click(colorDialog, "OK");
             });
             Answer(() => Call(form, "tsmEdit_Click", form, EventArgs.Empty), dialog =>
             {
