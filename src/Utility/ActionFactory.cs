@@ -67,7 +67,6 @@ namespace Rufini.Utility
             {
                 throw new XmlException($"Unknown parameter type \"{element.GetAttribute("type")}\".");
             }
-            IEnumerable<XmlElement> children = element.ChildNodes.OfType<XmlElement>();
             object tag = null;
             if (element.HasAttribute("min") && type == typeof(int))
             {
@@ -79,11 +78,11 @@ namespace Rufini.Utility
             }
             else if (type == typeof(RufiniOption))
             {
-                tag = children.Select(x => x.InnerText).ToArray();
+                tag = element.SelectNodes("option").Cast<XmlElement>().Select(x => x.InnerText).ToArray();
             }
             else if (type == typeof(RufiniArray<int>))
             {
-                tag = children.Select(x => new LabelValuePair<int>(x.InnerText, XmlConvert.ToInt32(x.GetAttribute("value")))).ToList();
+                tag = element.SelectNodes("item").Cast<XmlElement>().Select(x => new LabelValuePair<int>(x.InnerText, XmlConvert.ToInt32(x.GetAttribute("value")))).ToList();
             }
             return new ActionParam(element.GetAttribute("name"), element.GetAttribute("description"), type, tag);
         }
