@@ -77,6 +77,7 @@ namespace Rufini
                     {
                         link.Text = dlg.SelectedString.QualifiedName;
                     }
+                    dlg.Dispose();
                 };
                 c = link;
             }
@@ -141,10 +142,14 @@ namespace Rufini
                     {
                         colbox.BackColor = dlg.Color;
                     }
+                    dlg.Dispose();
                 };
                 colbox.Paint += (sender, e) =>
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(colbox.BackColor), new Rectangle(new Point(), colbox.Size));
+                    using (SolidBrush brush = new SolidBrush(colbox.BackColor))
+                    {
+                        e.Graphics.FillRectangle(brush, new Rectangle(new Point(), colbox.Size));
+                    }
                 };
                 c = colbox;
             }

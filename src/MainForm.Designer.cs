@@ -374,6 +374,7 @@ namespace Rufini
             this.tbSearch.TextChanged += new System.EventHandler(this.tbSearch_TextChanged);
             this.tbSearch.Enter += new System.EventHandler(this.tbSearch_Enter);
             this.tbSearch.Leave += new System.EventHandler(this.tbSearch_Leave);
+            this.tbSearch.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.textBox_PreviewKeyDown);
             // 
             // lSelectedIndex
             // 
@@ -466,6 +467,7 @@ namespace Rufini
             this.ttMain.SetToolTip(this.tbEntryName, "Name of the current script");
             this.tbEntryName.TextChanged += new System.EventHandler(this.tbEntryName_TextChanged);
             this.tbEntryName.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tbEntryName_KeyPress);
+            this.tbEntryName.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.textBox_PreviewKeyDown);
             // 
             // fbdSaveAs
             // 

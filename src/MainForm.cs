@@ -83,6 +83,21 @@ namespace Rufini
             tbSearch.Text = String.Empty;
         }
 
+        private void textBox_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        {
+            // Delete is also the shortcut of both Delete menu items; taken as input, it deletes
+            // text in the name and search boxes instead.
+            if (e.KeyCode == Keys.Delete)
+            {
+                e.IsInputKey = true;
+                // Delete raises no KeyPress, so it marks a name edit here.
+                if (sender == tbEntryName)
+                {
+                    nameChanged = true;
+                }
+            }
+        }
+
         private void tbSearch_Leave(object sender, EventArgs e)
         {
             if (tbSearch.Text == String.Empty)
@@ -257,6 +272,9 @@ namespace Rufini
                 currentScript.SetBlockLevels();
                 // Clearing the data source first forces the list box to redraw every item.
                 lbActions.DataSource = null;
+                // The action list raises no change events, so its position is brought up to date
+                // first, or after removing the last line it points past the end.
+                ((CurrencyManager)lbActions.BindingContext[currentScript.Actions]).Refresh();
                 lbActions.DataSource = currentScript.Actions;
             }
         }
@@ -273,6 +291,12 @@ namespace Rufini
 
         private void tsmAddAction_Click(object sender, EventArgs e)
         {
+            // Added actions go into the selected script, so with none selected there is nowhere to add.
+            if (lbEntries.SelectedValue == null)
+            {
+                return;
+            }
+
             ActionTypeDialog typeDialog = new ActionTypeDialog();
             DialogResult dr = typeDialog.ShowDialog(this);
 

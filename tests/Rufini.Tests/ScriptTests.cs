@@ -194,6 +194,37 @@ namespace Rufini.Tests
 
             Assert.Equal(new[] { "If", "End If" }, Scripts(form)[0].Actions.Select(x => x.Name));
             Assert.Single(Scripts(form));
+
+            // Removing the last line leaves the list's old position past its end.
+            Actions(form).SelectedIndex = 1;
+            Call(form, "tsmDelete_Click", form, EventArgs.Empty);
+
+            Assert.Equal(new[] { "If" }, Scripts(form)[0].Actions.Select(x => x.Name));
+        }
+
+        [Fact]
+        public void DeleteKeyInNameOrSearchBox_IsLeftToTheText()
+        {
+            MainForm form = OpenWith("Wait");
+            foreach (TextBox box in new[] { Get<TextBox>(form, "tbEntryName"), Get<TextBox>(form, "tbSearch") })
+            {
+                box.Focus();
+                Message key = Message.Create(box.Handle, 0x100, (IntPtr)Keys.Delete, IntPtr.Zero);
+
+                Assert.Equal(PreProcessControlState.MessageNeeded, box.PreProcessControlMessage(ref key));
+            }
+
+            // Delete raises no KeyPress, yet the text it leaves in the name box renames the script.
+            Get<TextBox>(form, "tbEntryName").Text = "cript 0";
+            Assert.Equal("cript 0", Scripts(form)[0].Name);
+        }
+
+        [Fact]
+        public void AddAction_WithNoScriptSelected_OpensNoDialog()
+        {
+            MainForm form = Open();
+
+            Assert.Equal(0, Answer(() => Call(form, "tsmAddAction_Click", form, EventArgs.Empty)));
         }
 
         [Fact]
