@@ -83,21 +83,6 @@ namespace Rufini
             tbSearch.Text = String.Empty;
         }
 
-        private void textBox_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
-        {
-            // Delete is also the shortcut of both Delete menu items; taken as input, it deletes
-            // text in the name and search boxes instead.
-            if (e.KeyCode == Keys.Delete)
-            {
-                e.IsInputKey = true;
-                // Delete raises no KeyPress, so it marks a name edit here.
-                if (sender == tbEntryName)
-                {
-                    nameChanged = true;
-                }
-            }
-        }
-
         private void tbSearch_Leave(object sender, EventArgs e)
         {
             if (tbSearch.Text == String.Empty)
@@ -183,6 +168,21 @@ namespace Rufini
         {
             // Marks the next Text change as a user edit rather than a binding update.
             nameChanged = true;
+        }
+
+        private void textBox_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        {
+            // Delete is also the shortcut of both Delete menu items; taken as input, it deletes
+            // text in the name and search boxes instead.
+            if (e.KeyCode == Keys.Delete)
+            {
+                e.IsInputKey = true;
+                // Delete raises no KeyPress, so it marks a name edit here.
+                if (sender == tbEntryName)
+                {
+                    nameChanged = true;
+                }
+            }
         }
 
         private void tbEntryName_TextChanged(object sender, EventArgs e)
@@ -291,7 +291,8 @@ namespace Rufini
 
         private void tsmAddAction_Click(object sender, EventArgs e)
         {
-            // Added actions go into the selected script, so with none selected there is nowhere to add.
+            // Added actions go into the selected script, so with none selected there is nowhere to
+            // add them.
             if (lbEntries.SelectedValue == null)
             {
                 return;

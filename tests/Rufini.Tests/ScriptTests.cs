@@ -209,7 +209,8 @@ namespace Rufini.Tests
             foreach (TextBox box in new[] { Get<TextBox>(form, "tbEntryName"), Get<TextBox>(form, "tbSearch") })
             {
                 box.Focus();
-                Message key = Message.Create(box.Handle, 0x100, (IntPtr)Keys.Delete, IntPtr.Zero);
+                const int WM_KEYDOWN = 0x100;
+                Message key = Message.Create(box.Handle, WM_KEYDOWN, (IntPtr)Keys.Delete, IntPtr.Zero);
 
                 Assert.Equal(PreProcessControlState.MessageNeeded, box.PreProcessControlMessage(ref key));
             }
