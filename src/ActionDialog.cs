@@ -161,7 +161,7 @@ namespace Rufini
                 NumericUpDown nud = new NumericUpDown();
                 nud.Minimum = tag[0];
                 nud.Maximum = tag[1];
-                Decimal val = new Decimal(GetParamValue<int>(param.Name));
+                decimal val = GetParamValue<int>(param.Name);
                 // NumericUpDown throws when Value is outside Minimum..Maximum, so the stored value
                 // is clamped. For example, range {0, 10} with a stored 15 gives 10.
                 nud.Value = Math.Min(tag[1], Math.Max(tag[0], val));
@@ -170,16 +170,16 @@ namespace Rufini
             else if (param.Type == typeof(float))
             {
                 // Without a Tag, the limits are the widest decimal range, negative and positive.
-                decimal[] tag = param.Tag != null ? (param.Tag as decimal[]) : new decimal[] { new decimal(-1, -1, -1, true, 0), new decimal(-1, -1, -1, false, 0) };
+                decimal[] tag = param.Tag != null ? (param.Tag as decimal[]) : new decimal[] { decimal.MinValue, decimal.MaxValue };
                 NumericUpDown nud = new NumericUpDown();
                 nud.Minimum = tag[0];
                 nud.Maximum = tag[1];
                 nud.DecimalPlaces = 3;
-                nud.Increment = new decimal(0.1);
+                nud.Increment = 0.1m;
                 // Converting a float to decimal keeps about seven significant digits; the box then
                 // shows three decimal places.
                 decimal val = new decimal(GetParamValue<float>(param.Name));
-                nud.Value = nud.Value = Math.Min(tag[1], Math.Max(tag[0], val));
+                nud.Value = Math.Min(tag[1], Math.Max(tag[0], val));
                 c = nud;
             }
             else if (param.Type == typeof(bool))
@@ -306,8 +306,7 @@ namespace Rufini
                 {
                     // Both int and float use NumericUpDown, so the parameter's declared type picks
                     // the conversion.
-                    string name = (string)c.Tag;
-                    ActionParam ap = action.Params.Find(x => x.Name == name);
+                    ActionParam ap = action.Params.Find(x => x.Name == param);
                     if (ap.Type == typeof(int))
                     {
                         action.SetValue<int>(param, (int)(c as NumericUpDown).Value);
