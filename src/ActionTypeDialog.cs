@@ -39,8 +39,7 @@ namespace Rufini
             
             try
             {
-                List<RufiniAction> aList = ActionFactory.GetDefaultActions();
-                actions.AddRange(aList);
+                actions.AddRange(ActionFactory.GetDefaultActions());
             }
             catch (FileNotFoundException e)
             {
@@ -93,20 +92,20 @@ namespace Rufini
                 int rows = (category.Value.Count + 1) / 2;
                 table.ColumnCount = cols;
                 table.RowCount = rows;
-                float pctperc = 100f / table.ColumnCount;
+                float columnPercent = 100f / table.ColumnCount;
                 for (int c = 0; c < table.ColumnCount; c++)
                 {
-                    table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, pctperc));
+                    table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, columnPercent));
                 }
 
-                int maxheight = 30;
+                int rowHeight = 30;
                 // Fixed height of 30 per row. The tab's AutoScroll scrolls when the table is
                 // taller than the page.
-                table.Height = maxheight * table.RowCount;
+                table.Height = rowHeight * table.RowCount;
 
                 for (int r = 0; r < table.RowCount; r++)
                 {
-                    table.RowStyles.Add(new RowStyle(SizeType.Absolute, maxheight));
+                    table.RowStyles.Add(new RowStyle(SizeType.Absolute, rowHeight));
                 }
 
                 int index = 0;
@@ -121,7 +120,7 @@ namespace Rufini
 
                     // Fills left to right, then down. For example, index 3 lands in column 1, row
                     // 1.
-                    table.Controls.Add(bAction, index % 2, index / 2);
+                    table.Controls.Add(bAction, index % cols, index / cols);
 
                     ttAction.SetToolTip(bAction, action.Description);
                     index++;
