@@ -60,10 +60,10 @@ namespace Rufini
 
             // Strings are reloaded before the scripts because the loader is given the string file.
             stringFile.Reload();
-            var loadedStreams = ScriptLoader.Load(SCRIPT_PATH, stringFile);
+            var loadedScripts = ScriptLoader.Load(SCRIPT_PATH, stringFile);
             // Loading makes a new list, so the list box and the name binding must be pointed at
             // it; the old binding would still edit the discarded list.
-            scripts = new BindingList<Script>(loadedStreams);
+            scripts = new BindingList<Script>(loadedScripts);
             lbEntries.DisplayMember = "Name";
             lbEntries.DataSource = scripts;
             // Clears the old binding first, or the text box would carry two bindings to Name.
@@ -149,7 +149,7 @@ namespace Rufini
                 DialogResult dr = MessageBox.Show(this, confirmationString, "Delete Script", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
                 if (dr == DialogResult.Yes)
                 {
-                    scripts.Remove((Script)lbEntries.SelectedValue);
+                    scripts.Remove(currentScript);
                     MadeChanges();
                 }
             }
@@ -418,7 +418,7 @@ namespace Rufini
         private void tsmSaveAs_Click(object sender, EventArgs e)
         {
             DialogResult result = fbdSaveAs.ShowDialog(this);
-            if (result == System.Windows.Forms.DialogResult.OK)
+            if (result == DialogResult.OK)
             {
                 var outputFolder = fbdSaveAs.SelectedPath;
                 var outputPath = Path.Combine(outputFolder, SCRIPT_FILENAME);
