@@ -246,9 +246,7 @@ namespace Rufini
             // tsmMoveActionUp
             // 
             this.tsmMoveActionUp.Name = "tsmMoveActionUp";
-            this.tsmMoveActionUp.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.RButton | System.Windows.Forms.Keys.MButton) 
-            | System.Windows.Forms.Keys.Space)
-            | System.Windows.Forms.Keys.Control)));
+            this.tsmMoveActionUp.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Up)));
             this.tsmMoveActionUp.Size = new System.Drawing.Size(202, 22);
             this.tsmMoveActionUp.Text = "Move up";
             this.tsmMoveActionUp.Click += new System.EventHandler(this.tsmMoveActionUp_Click);
@@ -256,8 +254,7 @@ namespace Rufini
             // tsmMoveActionDown
             // 
             this.tsmMoveActionDown.Name = "tsmMoveActionDown";
-            this.tsmMoveActionDown.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Back | System.Windows.Forms.Keys.Space)
-            | System.Windows.Forms.Keys.Control)));
+            this.tsmMoveActionDown.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Down)));
             this.tsmMoveActionDown.Size = new System.Drawing.Size(202, 22);
             this.tsmMoveActionDown.Text = "Move down";
             this.tsmMoveActionDown.Click += new System.EventHandler(this.tsmMoveActionDown_Click);
