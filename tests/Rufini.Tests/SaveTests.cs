@@ -11,7 +11,7 @@ using Xunit;
 namespace Rufini.Tests
 {
     /// <summary>
-    /// Jobs J12 to J15: saving, saving a copy, reloading and closing, through MainForm.
+    /// Saving, saving a copy, reloading and closing, through MainForm.
     /// </summary>
     public class SaveTests : FormTest
     {

@@ -15,7 +15,7 @@ using Xunit;
 namespace Rufini.Tests
 {
     /// <summary>
-    /// Jobs J1 to J11: scripts and their actions, through MainForm and its dialogs.
+    /// Scripts and their actions, through MainForm and its dialogs.
     /// </summary>
     public class ScriptTests : FormTest
     {

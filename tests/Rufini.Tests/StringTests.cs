@@ -9,8 +9,8 @@ using Xunit;
 namespace Rufini.Tests
 {
     /// <summary>
-    /// Jobs J16 to J18: the strings dialog, Fix Period Strings and picking a string, through
-    /// MainForm; and the rules of the string file they rest on.
+    /// The strings dialog, Fix Period Strings and picking a string, through MainForm; and the
+    /// rules of the string file they rest on.
     /// </summary>
     public class StringTests : FormTest
     {
